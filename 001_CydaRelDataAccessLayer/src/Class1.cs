@@ -1,0 +1,6 @@
+namespace CydaRel.DataAccessLayer
+{
+    public class Class1
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System.ServiceModel;
+using ViewModels.Commans;
+
+namespace CydaRel.WCFServices.Common
+{
+    /// <summary>
+    /// Only DoWork is a contract operation here.
+    /// </summary>
+    [ServiceContract]
+    public interface IServicesEvent_WCF
+    {
+        [OperationContract]
+        void DoWork();
+    }
+
+}
