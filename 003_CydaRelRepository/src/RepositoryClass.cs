@@ -3,7 +3,6 @@ using CydaRel.WCFServices.Service_Providers;
 using CydaRel.WCFServices.Requests;
 using CydaRel.WCFServices.User;
 using System.Collections.Generic;
-using System.Web;
 using ViewModels;
 using System.Data;
 

@@ -39,9 +39,7 @@ namespace CydaRel.DataAccessLayer.Comman
             {
                 DynamicParameters prm = new DynamicParameters();
                 prm.Add("@id", data.id);
-                // The cast throws InvalidCastException unless data is really a
-                // Sub_Category_ItemsViewModels, and that exception is caught and returned as the
-                // message.
+                // ItemCatId comes from the Sub_Category_ItemsViewModels that an attribute extends.
                 prm.Add("@ItemCatId", ((Sub_Category_ItemsViewModels)data).ItemCatId);
                 prm.Add("@Attribute", data.Attribute);
                 prm.Add("@command", "addNewAttributes");

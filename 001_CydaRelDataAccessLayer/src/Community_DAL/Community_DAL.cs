@@ -5,7 +5,6 @@ using System.Data;
 using System;
 using System.Collections.Generic;
 using ViewModels.Commans;
-using System.Data.Entity;
 
 namespace CydaRel.DataAccessLayer.Community_DAL
 {

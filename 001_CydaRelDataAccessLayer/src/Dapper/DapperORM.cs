@@ -1,6 +1,7 @@
 using Dapper;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
@@ -12,7 +13,7 @@ namespace CydaRel.DataAccessLayer.Dapper
     /// </summary>
     public static class DapperORM
     {
-        private static string connection=@"Data source=db-server.example\SQLINSTANCE;Initial Catalog=chatsys;integrated security=True;User ID=sa;password=<password>;";
+        private static string connection=ConfigurationManager.ConnectionStrings["ChatSystemEntites"].ToString();
 
         public static void NonReturnExecute(string storeProcedure, DynamicParameters param)
         {

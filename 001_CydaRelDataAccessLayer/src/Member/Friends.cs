@@ -1,12 +1,6 @@
 #region USING DIRECTIVES
 
-using CydaRel.DataAccessLayer.Common;
-using CydaRel.Models.DataModel;
-using CydaRel.Models.HelperClass;
-using CydaRel.ViewModels;
-using System.Data.Entity;
-using System.Data.Entity.Validation;
-using global::CydaRel.Models.Extended;
+using ViewModels;
 
 #endregion
 

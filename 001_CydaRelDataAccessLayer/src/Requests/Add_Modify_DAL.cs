@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
-using CydaRel.ViewModels;
-using CydaRel.Models;
+using ViewModels;
 
 namespace CydaRel.DataAccessLayer.Requests
 {

@@ -1,10 +1,6 @@
 #region USING DIRECTIVES
 
-using CydaRel.DataAccessLayer.Common;
-using CydaRel.Models.DataModel;
-using CydaRel.Models.Extended;
-using CydaRel.Models.HelperClass;
-using CydaRel.ViewModels;
+using ViewModels;
 using Dapper;
 using System;
 using System.Collections.Generic;

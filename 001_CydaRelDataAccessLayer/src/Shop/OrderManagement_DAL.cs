@@ -1,10 +1,7 @@
-using CydaRel.Exception;
 using ViewModels.Commans;
 using System.Collections.Generic;
 using Dapper;
 using ViewModels.Products;
-using Models.ChatSchema;
-using System.Data.Entity;
 using CydaRel.DataAccessLayer.Dapper;
 
 namespace CydaRel.DataAccessLayer.Shop

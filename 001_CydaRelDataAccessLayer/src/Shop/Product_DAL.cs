@@ -1,4 +1,3 @@
-using CydaRel.Exception;
 using ViewModels.Commans;
 using System;
 using System.Collections.Generic;

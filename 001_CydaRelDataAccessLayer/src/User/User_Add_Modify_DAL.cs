@@ -4,7 +4,6 @@ using ViewModels;
 using System.Data.SqlClient;
 using System.Data;
 using System.Configuration;
-using CydaRel.DataAccessLayer.Connection;
 using Dapper;
 using CydaRel.DataAccessLayer.Dapper;
 

@@ -1,10 +1,7 @@
 using CydaRel.DataAccessLayer.Requests;
-using CydaRel.Models;
 using ViewModels;
 using System.Collections.Generic;
 using System.ServiceModel;
-using System.ServiceModel.Web;
-using System.Web.UI;
 
 namespace CydaRel.WCFServices.Requests
 { 

@@ -1,12 +1,9 @@
 using CydaRel.DataAccessLayer.Service_Provider;
-using CydaRel.Models;
 using ViewModels;
 using ViewModels.Commans;
 using ViewModels.Products;
 using System.Collections.Generic;
 using System.ServiceModel;
-using System.ServiceModel.Web;
-using System.Web.UI;
 using System.Data;
 namespace CydaRel.WCFServices.Service_Providers
 { 

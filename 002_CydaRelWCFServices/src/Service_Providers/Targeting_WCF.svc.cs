@@ -1,11 +1,8 @@
 using CydaRel.DataAccessLayer.Service_Provider;
-using CydaRel.Models;
 using ViewModels;
 using ViewModels.Commans;
 using System.Collections.Generic;
 using System.ServiceModel;
-using System.ServiceModel.Web;
-using System.Web.UI;
 
 namespace CydaRel.WCFServices.Service_Providers
 { 

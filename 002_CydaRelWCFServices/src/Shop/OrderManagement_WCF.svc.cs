@@ -1,10 +1,7 @@
 using CydaRel.DataAccessLayer.Shop;
-using CydaRel.Models;
 using ViewModels.Products;
 using System.Collections.Generic;
 using System.ServiceModel;
-using System.ServiceModel.Web;
-using System.Web.UI;
 
 namespace CydaRel.WCFServices.Shop
 { 

@@ -1,11 +1,8 @@
 using CydaRel.DataAccessLayer.Shop;
-using CydaRel.Models;
 using ViewModels.Commans;
 using ViewModels.Products;
 using System.Collections.Generic;
 using System.ServiceModel;
-using System.ServiceModel.Web;
-using System.Web.UI;
 
 namespace CydaRel.WCFServices.Shop
 { 

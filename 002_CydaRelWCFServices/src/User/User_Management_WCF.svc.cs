@@ -1,11 +1,8 @@
 using CydaRel.DataAccessLayer.User;
-using CydaRel.Models;
 using ViewModels;
 using ViewModels.Products;
 using System.Collections.Generic;
 using System.ServiceModel;
-using System.ServiceModel.Web;
-using System.Web.UI;
 
 namespace CydaRel.WCFServices.User
 { 
