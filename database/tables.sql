@@ -13,3 +13,275 @@ CREATE TABLE FilterValues (
   Sub_CategoryId INT NOT NULL,
   FilterValue VARCHAR(200) NOT NULL
 );
+
+CREATE TABLE Country (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  CountryName VARCHAR(100) NOT NULL UNIQUE
+);
+
+CREATE TABLE StateProvince (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  CountryID INT NOT NULL,
+  StateOrProvinceName VARCHAR(100) NOT NULL,
+  FOREIGN KEY (CountryID) REFERENCES Country (ID)
+);
+
+CREATE TABLE City (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  StateID INT NOT NULL,
+  CityName VARCHAR(100) NOT NULL,
+  FOREIGN KEY (StateID) REFERENCES StateProvince (ID)
+);
+
+CREATE TABLE Industry (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  industry_name VARCHAR(100) NOT NULL,
+  UpdatedBy INT NULL,
+  UserType VARCHAR(10) NULL
+);
+
+CREATE TABLE BusinessType (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  IndId INT NOT NULL,
+  BusinessType VARCHAR(100) NOT NULL,
+  UpdatedBy INT NULL,
+  UserType VARCHAR(10) NULL
+);
+
+CREATE TABLE BusinessCommunity (
+  CommunityId INT AUTO_INCREMENT PRIMARY KEY,
+  Business_comm VARCHAR(100) NOT NULL,
+  UpdatedBy INT NULL,
+  UserType VARCHAR(10) NULL
+);
+
+-- Service types: ParentId is the service category a type sits under (0 at the top).
+CREATE TABLE Service_Category (
+  CategoryId INT AUTO_INCREMENT PRIMARY KEY,
+  Category VARCHAR(100) NOT NULL,
+  ParentId INT NOT NULL DEFAULT 0,
+  ParentCategory VARCHAR(100) NULL,
+  UpdatedBy INT NULL,
+  UserType VARCHAR(10) NULL,
+  status INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE Sub_Category (
+  SubCatId INT AUTO_INCREMENT PRIMARY KEY,
+  CategoryId INT NOT NULL,
+  SubCategory VARCHAR(100) NOT NULL,
+  status INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE Sub_Category_Items (
+  ItemCatId INT AUTO_INCREMENT PRIMARY KEY,
+  SubCatId INT NOT NULL,
+  ItemCategory VARCHAR(100) NOT NULL,
+  status INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE Attributes (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  ItemCatId INT NOT NULL,
+  Attribute VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE Navigation (
+  MenuId INT AUTO_INCREMENT PRIMARY KEY,
+  ServiceCatId INT NOT NULL,
+  MenuTitle VARCHAR(100) NOT NULL,
+  MenuType VARCHAR(50) NULL,
+  MenuURL VARCHAR(300) NULL,
+  MenuDepth INT NOT NULL DEFAULT 0,
+  Position INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE AdminAccount (
+  Admin_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Admin_Name VARCHAR(100) NOT NULL,
+  Admin_Email VARCHAR(200) NULL,
+  Admin_Password VARCHAR(200) NULL,
+  ProfileImg VARCHAR(300) NULL
+);
+
+CREATE TABLE UserProfile (
+  Mem_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Mem_Name VARCHAR(100) NOT NULL,
+  Mem_LName VARCHAR(100) NULL,
+  Email VARCHAR(200) NULL,
+  Mem_UserName VARCHAR(100) NULL,
+  Mem_Password VARCHAR(200) NULL,
+  Mem_photo VARCHAR(300) NULL,
+  Mem_Gender VARCHAR(10) NULL,
+  Mem_Address VARCHAR(300) NULL,
+  Mem_CountryID INT NULL,
+  Mem_StateID INT NULL,
+  Mem_CityID INT NULL,
+  Mem_ZipCode VARCHAR(20) NULL,
+  Mem_DOB DATE NULL,
+  Mem_Active TINYINT(1) NOT NULL DEFAULT 1
+);
+
+CREATE TABLE FreindRequest (
+  FriendList_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Mem_id1 INT NOT NULL,
+  Mem_id2 INT NOT NULL,
+  Status INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE ServiceProvider (
+  ServiceProvider_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Mem_id INT NULL,
+  ServiceProvider_Name VARCHAR(200) NOT NULL,
+  ServiceProvider_Address VARCHAR(300) NULL,
+  ServiceProvider_CountryID INT NULL,
+  ServiceProvider_StateID INT NULL,
+  ServiceProvider_CityID INT NULL,
+  ServiceProvider_Zip VARCHAR(20) NULL,
+  ServiceProvider_Tel VARCHAR(50) NULL,
+  ServiceProvider_Fax VARCHAR(50) NULL,
+  Industry_ID INT NULL,
+  BusinessType_ID INT NULL,
+  Community_ID INT NULL,
+  ServiceProvider_Email VARCHAR(200) NULL,
+  ServiceProvider_UserName VARCHAR(100) NULL,
+  ServiceProvider_Password VARCHAR(200) NULL,
+  Status INT NOT NULL DEFAULT 1,
+  Email_confirm INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE ServiceProviderAvailability (
+  availabilityID INT AUTO_INCREMENT PRIMARY KEY,
+  ServiceProvider_ID INT NOT NULL,
+  ServiceAvailability VARCHAR(30) NOT NULL,
+  Mon INT NULL, Mon_S VARCHAR(10) NULL, Mon_E VARCHAR(10) NULL,
+  Tue INT NULL, Tue_S VARCHAR(10) NULL, Tue_E VARCHAR(10) NULL,
+  Wed INT NULL, Wed_S VARCHAR(10) NULL, Wed_E VARCHAR(10) NULL,
+  Thur INT NULL, Thur_S VARCHAR(10) NULL, Thur_E VARCHAR(10) NULL,
+  Fri INT NULL, Fri_S VARCHAR(10) NULL, Fri_E VARCHAR(10) NULL,
+  Sat INT NULL, Sat_S VARCHAR(10) NULL, Sat_E VARCHAR(10) NULL,
+  Sun INT NULL, Sun_S VARCHAR(10) NULL, Sun_E VARCHAR(10) NULL,
+  Start_Date VARCHAR(20) NULL, End_Date VARCHAR(20) NULL,
+  Start_Time VARCHAR(10) NULL, End_Time VARCHAR(10) NULL
+);
+
+CREATE TABLE MemberChat (
+  Id INT AUTO_INCREMENT PRIMARY KEY,
+  FromMemId INT NOT NULL,
+  ToMemId INT NOT NULL,
+  Message TEXT NOT NULL,
+  SentDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE Mem_Album (
+  Album_id INT AUTO_INCREMENT PRIMARY KEY,
+  Mem_id INT NOT NULL,
+  Album_name VARCHAR(200) NOT NULL,
+  Album_cover_id INT NULL,
+  Album_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE Mem_Photos (
+  Photo_id INT AUTO_INCREMENT PRIMARY KEY,
+  Mem_id INT NOT NULL,
+  Album_id INT NOT NULL,
+  Photo_name VARCHAR(300) NOT NULL,
+  Cam_photo_id INT NOT NULL DEFAULT 0,
+  Photo_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  Status INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE Colors (
+  ColorId INT AUTO_INCREMENT PRIMARY KEY,
+  ColorName VARCHAR(50) NOT NULL,
+  ColorCode VARCHAR(10) NOT NULL
+);
+INSERT INTO Colors (ColorName, ColorCode) VALUES ('Black', '#000000'), ('White', '#FFFFFF'), ('Red', '#FF0000'), ('Green', '#008000'), ('Blue', '#0000FF');
+
+CREATE TABLE Sizes (
+  sizeId INT AUTO_INCREMENT PRIMARY KEY,
+  Size VARCHAR(20) NOT NULL
+);
+INSERT INTO Sizes (Size) VALUES ('S'), ('M'), ('L'), ('XL');
+
+CREATE TABLE Product (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  CategoryId INT NULL,
+  Sub_CategoryId INT NULL,
+  ProductTypeId INT NULL,
+  Service_Offer_Id INT NULL,
+  SKU VARCHAR(100) NULL,
+  Name VARCHAR(200) NOT NULL,
+  Description TEXT NULL,
+  ShortSummary VARCHAR(500) NULL,
+  Weight VARCHAR(50) NULL,
+  Dimension VARCHAR(100) NULL,
+  ShippingCharge INT NOT NULL DEFAULT 0,
+  Discount DOUBLE NOT NULL DEFAULT 0,
+  DiscountType INT NOT NULL DEFAULT 0,
+  ServiceProvider_ID INT NULL,
+  ServiceUrl VARCHAR(300) NULL,
+  OfferId INT NOT NULL DEFAULT 0,
+  SearchKeywords VARCHAR(500) NULL,
+  Popular_Product INT NOT NULL DEFAULT 0,
+  Featured_Product INT NOT NULL DEFAULT 0,
+  Status INT NOT NULL DEFAULT 1,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE ProductInventory (
+  InventoryId INT AUTO_INCREMENT PRIMARY KEY,
+  Product_Id INT NOT NULL,
+  ColorId INT NULL,
+  Quantity INT NOT NULL DEFAULT 0,
+  sizeId INT NULL,
+  Price DOUBLE NOT NULL DEFAULT 0
+);
+
+CREATE TABLE ProductMedia (
+  Media_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Product_Id INT NOT NULL,
+  ColorId INT NULL,
+  Media_name VARCHAR(300) NULL,
+  Media_path VARCHAR(300) NULL,
+  MediaType VARCHAR(20) NULL,
+  FeatureMedia INT NOT NULL DEFAULT 0,
+  UploadedBy INT NULL
+);
+
+CREATE TABLE ProductAttributes (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  Product_Id INT NOT NULL,
+  AttributeId INT NOT NULL,
+  AttributeValue VARCHAR(200) NULL
+);
+
+CREATE TABLE TalentPost (
+  TalentId INT AUTO_INCREMENT PRIMARY KEY,
+  MemId INT NOT NULL,
+  Talent_Description TEXT NULL,
+  Share_Status INT NOT NULL DEFAULT 0,
+  Entry_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE TalentMedia (
+  MediaId INT AUTO_INCREMENT PRIMARY KEY,
+  TalentId INT NOT NULL,
+  MemId INT NOT NULL,
+  MediaPath VARCHAR(300) NOT NULL,
+  MediaType VARCHAR(10) NOT NULL
+);
+
+CREATE TABLE TalentComment (
+  CommentId INT AUTO_INCREMENT PRIMARY KEY,
+  TalentId INT NOT NULL,
+  MemId INT NOT NULL,
+  Comments TEXT NOT NULL,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE TalentLike (
+  TalentId INT NOT NULL,
+  MemId INT NOT NULL,
+  PRIMARY KEY (TalentId, MemId)
+);
