@@ -1,6 +1,9 @@
 using MySqlConnector;
 using System;
 using System.Configuration;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
 /// Adds the rows that no job of the program writes (members, admins, items) and reads back what no job reads.
