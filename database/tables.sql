@@ -147,7 +147,8 @@ CREATE TABLE ServiceProvider (
   ServiceProvider_UserName VARCHAR(100) NULL,
   ServiceProvider_Password VARCHAR(200) NULL,
   Status INT NOT NULL DEFAULT 1,
-  Email_confirm INT NOT NULL DEFAULT 0
+  Email_confirm INT NOT NULL DEFAULT 0,
+  ServiceProvider_Photo VARCHAR(300) NULL
 );
 
 CREATE TABLE ServiceProviderAvailability (
@@ -284,4 +285,29 @@ CREATE TABLE TalentLike (
   TalentId INT NOT NULL,
   MemId INT NOT NULL,
   PRIMARY KEY (TalentId, MemId)
+);
+
+-- One row per user connected to support chat; Chat_Join is 1 once an admin joined the chat.
+CREATE TABLE SupportChatUser (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  ConnectionId VARCHAR(100) NOT NULL,
+  UserId INT NOT NULL,
+  UserType VARCHAR(10) NOT NULL,
+  IsConnected INT NOT NULL DEFAULT 1,
+  Chat_Join INT NOT NULL DEFAULT 0,
+  Chat_Join_By INT NULL,
+  Chat_Join_UserType VARCHAR(10) NULL,
+  Chat_Join_ConnId VARCHAR(100) NULL,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE SupportChatMessage (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  sentby INT NOT NULL,
+  sentUserType VARCHAR(10) NOT NULL,
+  sentto INT NOT NULL,
+  receivUserType VARCHAR(10) NOT NULL,
+  Chat_Message TEXT NOT NULL,
+  ReadMsg INT NOT NULL DEFAULT 0,
+  SentDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
