@@ -311,3 +311,79 @@ CREATE TABLE SupportChatMessage (
   ReadMsg INT NOT NULL DEFAULT 0,
   SentDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
+
+CREATE TABLE MemCommunity (
+  CommunityId INT AUTO_INCREMENT PRIMARY KEY,
+  CommunityName VARCHAR(200) NOT NULL,
+  IndustryId INT NULL,
+  BusinessId INT NULL,
+  MemId INT NOT NULL,
+  Status INT NOT NULL DEFAULT 1,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE MemGroup (
+  GroupId INT AUTO_INCREMENT PRIMARY KEY,
+  CommunityId INT NOT NULL,
+  GroupName VARCHAR(200) NOT NULL,
+  GroupImg VARCHAR(300) NULL,
+  MemId INT NOT NULL,
+  Status INT NOT NULL DEFAULT 1,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Status 0 is an invitation not yet answered, 1 a member of the group.
+CREATE TABLE GroupMember (
+  MemGId INT AUTO_INCREMENT PRIMARY KEY,
+  GroupId INT NOT NULL,
+  MemId INT NOT NULL,
+  Status INT NOT NULL DEFAULT 0,
+  Fav INT NOT NULL DEFAULT 0,
+  UNIQUE (GroupId, MemId)
+);
+
+CREATE TABLE GroupTopic (
+  GroupTopicId INT AUTO_INCREMENT PRIMARY KEY,
+  GroupId INT NOT NULL,
+  MemId INT NOT NULL,
+  GroupTopic VARCHAR(300) NOT NULL,
+  GroupDescription TEXT NULL,
+  Share_Status INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE GroupTopicMedia (
+  GroupMediaId INT AUTO_INCREMENT PRIMARY KEY,
+  GroupTopicId INT NOT NULL,
+  MemId INT NOT NULL,
+  MediaPath VARCHAR(300) NOT NULL,
+  MediaType VARCHAR(20) NULL
+);
+
+CREATE TABLE ExperienceTopic (
+  ExpTopicId INT AUTO_INCREMENT PRIMARY KEY,
+  GroupId INT NOT NULL,
+  MemId INT NOT NULL,
+  CatID INT NOT NULL,
+  Services_Offer_ID INT NOT NULL DEFAULT 0,
+  Description TEXT NULL,
+  Share_Status INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- TopicCat tells the kind of topic a comment or like is on: 1 a group topic, 2 an experience topic.
+CREATE TABLE TopicComment (
+  CommentId INT AUTO_INCREMENT PRIMARY KEY,
+  TopicId INT NOT NULL,
+  TopicCat INT NOT NULL,
+  MemId INT NOT NULL,
+  Comments TEXT NOT NULL,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE TopicLike (
+  TopicId INT NOT NULL,
+  TopicCat INT NOT NULL,
+  MemId INT NOT NULL,
+  PRIMARY KEY (TopicId, TopicCat, MemId)
+);
