@@ -96,12 +96,59 @@ CREATE TABLE Navigation (
   Position INT NOT NULL DEFAULT 0
 );
 
-CREATE TABLE AdminAccount (
-  Admin_ID INT AUTO_INCREMENT PRIMARY KEY,
-  Admin_Name VARCHAR(100) NOT NULL,
-  Admin_Email VARCHAR(200) NULL,
-  Admin_Password VARCHAR(200) NULL,
-  ProfileImg VARCHAR(300) NULL
+CREATE TABLE AdminUser (
+  Admin_User_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Admin_User_FName VARCHAR(100) NOT NULL,
+  Admin_User_LName VARCHAR(100) NULL,
+  Admin_User_Phone VARCHAR(50) NULL,
+  Admin_User_Email VARCHAR(200) NULL,
+  Admin_User_Password VARCHAR(200) NULL,
+  Admin_User_Address VARCHAR(300) NULL,
+  RoleID INT NULL,
+  ProfileImg VARCHAR(300) NULL,
+  Admin_Entry_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE SP_User (
+  SP_user_id INT AUTO_INCREMENT PRIMARY KEY,
+  ServiceProvider_ID INT NOT NULL,
+  SP_user_name VARCHAR(100) NOT NULL,
+  SP_user_Lname VARCHAR(100) NULL,
+  SP_user_phone VARCHAR(50) NULL,
+  SP_user_email VARCHAR(200) NULL,
+  SP_user_password VARCHAR(200) NULL,
+  SP_user_address VARCHAR(300) NULL,
+  Role_id INT NULL,
+  Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Roles belong to an admin ('Ad') or a service provider ('SP'), whose id is CreatedBy.
+CREATE TABLE UserRole (
+  RoleID INT AUTO_INCREMENT PRIMARY KEY,
+  Role_Name VARCHAR(100) NOT NULL,
+  Role_Description VARCHAR(300) NULL,
+  Add_ INT NOT NULL DEFAULT 0,
+  Edit_ INT NOT NULL DEFAULT 0,
+  Delete_ INT NOT NULL DEFAULT 0,
+  View_ INT NOT NULL DEFAULT 0,
+  CreatedBy INT NULL,
+  UserType VARCHAR(10) NOT NULL
+);
+
+CREATE TABLE FunctionList (
+  Funct_Id INT AUTO_INCREMENT PRIMARY KEY,
+  Funct_Name VARCHAR(100) NOT NULL,
+  UserType VARCHAR(10) NOT NULL
+);
+INSERT INTO FunctionList (Funct_Name, UserType) VALUES
+  ('Members', 'Ad'), ('Service Providers', 'Ad'), ('Configuration', 'Ad'), ('Users', 'Ad'), ('Roles', 'Ad'), ('Support Chat', 'Ad'),
+  ('Products', 'SP'), ('Orders', 'SP'), ('Requests', 'SP'), ('Services', 'SP'), ('Targeting', 'SP'), ('Users', 'SP');
+
+CREATE TABLE RolePermission (
+  RoleID INT NOT NULL,
+  Funct_Id INT NOT NULL,
+  Permission VARCHAR(20) NOT NULL,
+  PRIMARY KEY (RoleID, Funct_Id)
 );
 
 CREATE TABLE UserProfile (

@@ -117,9 +117,9 @@ public class ConfigurationTests
     public void AdminAccountJobs()
     {
         var other = new Other_Repository();
-        int adminId = Db.Insert("INSERT INTO AdminAccount (Admin_Name) VALUES ('Root')");
+        int adminId = Db.Insert("INSERT INTO AdminUser (Admin_User_FName) VALUES ('Root')");
         Assert.Equal(adminId, other.updateProfilePhoto("admin.png", adminId));
-        Assert.Equal("admin.png", Db.Scalar("SELECT ProfileImg FROM AdminAccount WHERE Admin_ID = @p0", adminId));
+        Assert.Equal("admin.png", Db.Scalar("SELECT ProfileImg FROM AdminUser WHERE Admin_User_Id = @p0", adminId));
         Assert.Equal(0, other.updateProfilePhoto("x.png", -5));
 
         int provider = Db.Insert("INSERT INTO ServiceProvider (ServiceProvider_Name) VALUES ('Shop')");
