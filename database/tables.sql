@@ -434,3 +434,71 @@ CREATE TABLE TopicLike (
   MemId INT NOT NULL,
   PRIMARY KEY (TopicId, TopicCat, MemId)
 );
+
+-- Service and travel offers of service providers; the request pages call an offer a request detail.
+CREATE TABLE Services_Offer (
+  Services_Offer_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Service_Category_Id INT NOT NULL,
+  ServiceProvider_ID INT NOT NULL,
+  Name VARCHAR(200) NOT NULL,
+  Description TEXT NULL,
+  Specification TEXT NULL,
+  Availability VARCHAR(100) NULL,
+  TypeID INT NULL,
+  Cost DECIMAL(12, 2) NOT NULL DEFAULT 0,
+  Discount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+  URL VARCHAR(300) NULL,
+  Departure_Date VARCHAR(20) NULL,
+  Return_Date VARCHAR(20) NULL,
+  Request_Destination VARCHAR(200) NULL,
+  CountryId INT NULL,
+  StateId INT NULL,
+  CityID INT NULL,
+  Num_of_Adult INT NULL,
+  Num_of_Children INT NULL,
+  Num_of_Rooms INT NULL,
+  Include_Flight INT NULL,
+  Status INT NOT NULL DEFAULT 1,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE MarketTarget (
+  Target_Id INT AUTO_INCREMENT PRIMARY KEY,
+  ServiceProvider_ID INT NOT NULL,
+  Target_Name VARCHAR(200) NOT NULL,
+  Target_Desc TEXT NULL,
+  Target_ServiceCatId INT NOT NULL DEFAULT 0,
+  Target_LocationType INT NOT NULL DEFAULT 0,
+  Target_Gender INT NOT NULL DEFAULT 0,
+  Marital_Status INT NOT NULL DEFAULT 0,
+  Age_Range VARCHAR(50) NULL,
+  ShowOn INT NOT NULL DEFAULT 0,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Status 1 includes an item in the target, 0 excludes it.
+CREATE TABLE TargetedOffer (
+  Id INT AUTO_INCREMENT PRIMARY KEY,
+  Target_Id INT NOT NULL,
+  ServiceOffer_Id INT NOT NULL,
+  CatID INT NOT NULL,
+  Status INT NOT NULL DEFAULT 1
+);
+
+-- CatId 2 targets the named locations (LocationType 1 a country, 2 a state, 3 a city); any other CatId a radius.
+CREATE TABLE TargetedLocation (
+  Id INT AUTO_INCREMENT PRIMARY KEY,
+  Target_Id INT NOT NULL,
+  CatId INT NOT NULL,
+  LocationID INT NOT NULL DEFAULT 0,
+  LocationType INT NOT NULL DEFAULT 0,
+  Status INT NOT NULL DEFAULT 1,
+  Location_Radius VARCHAR(50) NULL
+);
+
+CREATE TABLE TargetedGroup (
+  Targeted_GroupsId INT AUTO_INCREMENT PRIMARY KEY,
+  Target_Id INT NOT NULL,
+  GroupId INT NOT NULL,
+  Status INT NOT NULL DEFAULT 1
+);
