@@ -502,3 +502,9 @@ CREATE TABLE TargetedGroup (
   GroupId INT NOT NULL,
   Status INT NOT NULL DEFAULT 1
 );
+
+CREATE TABLE DiscountType (
+  DiscountType INT PRIMARY KEY,
+  DiscountTypeName VARCHAR(50) NOT NULL
+);
+INSERT INTO DiscountType (DiscountType, DiscountTypeName) VALUES (0, 'None'), (1, 'Percentage'), (2, 'Amount');
