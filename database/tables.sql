@@ -508,3 +508,35 @@ CREATE TABLE DiscountType (
   DiscountTypeName VARCHAR(50) NOT NULL
 );
 INSERT INTO DiscountType (DiscountType, DiscountTypeName) VALUES (0, 'None'), (1, 'Percentage'), (2, 'Amount');
+
+CREATE TABLE ProductQuestion (
+  QuestionId INT AUTO_INCREMENT PRIMARY KEY,
+  ProductId INT NOT NULL,
+  MemId INT NOT NULL,
+  Question TEXT NOT NULL,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE ProductAnswer (
+  AnswerId INT AUTO_INCREMENT PRIMARY KEY,
+  QuestionId INT NOT NULL,
+  MemId INT NOT NULL,
+  Answer TEXT NOT NULL,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE ProductRating (
+  Id INT AUTO_INCREMENT PRIMARY KEY,
+  Product_Id INT NOT NULL,
+  MemberId INT NOT NULL,
+  Product_Rating INT NOT NULL,
+  Product_Comment TEXT NULL,
+  EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  UNIQUE (Product_Id, MemberId)
+);
+
+CREATE TABLE ProductLike (
+  Product_Id INT NOT NULL,
+  MemberId INT NOT NULL,
+  PRIMARY KEY (Product_Id, MemberId)
+);
