@@ -114,10 +114,10 @@ namespace ViewModels.Products
     public class OrderDetailViewModal
     {
         public int ColorId { get; set; }
-        public int Discount { get; set; }
+        public double Discount { get; set; }
         public int DiscountType { get; set; }
         public int OrderId { get; set; }
-        public decimal Price { get; set; }
+        public double Price { get; set; }
         public int ProductId { get; set; }
         public int Quantity { get; set; }
         public int RewardPoint { get; set; }

@@ -193,7 +193,7 @@ namespace CydaRel.DataAccessLayer.Shop
                             cityName = reader["CityName"].ToString(),
                             TypeOfAddr = reader["TypeOfAddr"].ToString(),
                             EntryDate = Convert.ToDateTime(reader["EntryDate"]),
-                            Status = Convert.ToInt32(reader["MemberId"])
+                            Status = Convert.ToInt32(reader["Status"])
                         });
                     }
                     connection.Close();
