@@ -9,7 +9,7 @@ CREATE PROCEDURE service_provider_account(
   p_Wed INT, p_Wed_S VARCHAR(10), p_Wed_E VARCHAR(10), p_Thur INT, p_Thur_S VARCHAR(10), p_Thur_E VARCHAR(10),
   p_Fri INT, p_Fri_S VARCHAR(10), p_Fri_E VARCHAR(10), p_Sat INT, p_Sat_S VARCHAR(10), p_Sat_E VARCHAR(10),
   p_Sun INT, p_Sun_S VARCHAR(10), p_Sun_E VARCHAR(10), p_Start_Date VARCHAR(20), p_End_Date VARCHAR(20),
-  p_Start_Time VARCHAR(10), p_End_Time VARCHAR(10), p_command VARCHAR(50))
+  p_Start_Time VARCHAR(10), p_End_Time VARCHAR(10), p_ServiceProvider_Photo VARCHAR(300), p_UserType VARCHAR(10), p_command VARCHAR(50))
 BEGIN
   DECLARE v_offset INT DEFAULT GREATEST(IFNULL(p_page, 1) - 1, 0) * IFNULL(p_pagesize, 0);
   DECLARE v_search VARCHAR(102) DEFAULT CONCAT('%', IFNULL(p_searchKey, ''), '%');
@@ -50,6 +50,16 @@ BEGIN
     VALUES (p_ServiceProvider_ID, p_ServiceAvailability, p_Mon, p_Mon_S, p_Mon_E, p_Tue, p_Tue_S, p_Tue_E,
       p_Wed, p_Wed_S, p_Wed_E, p_Thur, p_Thur_S, p_Thur_E, p_Fri, p_Fri_S, p_Fri_E, p_Sat, p_Sat_S, p_Sat_E,
       p_Sun, p_Sun_S, p_Sun_E, p_Start_Date, p_End_Date, IFNULL(p_Start_Time, p_Mon_S), IFNULL(p_End_Time, p_Mon_E));
+  ELSEIF p_command = 'updateServiceProviderPhoto' THEN
+    UPDATE ServiceProvider SET ServiceProvider_Photo = p_ServiceProvider_Photo WHERE ServiceProvider_ID = p_ServiceProvider_ID;
+    SELECT ROW_COUNT();
+  ELSEIF p_command = '_getServiceProviderAvail' THEN
+    -- availabilityID tells the kind: 1 round the clock, 2 by weekday, 3 a date range.
+    SELECT CASE ServiceAvailability WHEN 'serAvailability24x7' THEN 1 WHEN 'serAvailDays' THEN 2 ELSE 3 END AS availabilityID, Mon, Mon_S AS Mon_Start, Mon_E AS Mon_End, Tue AS Tues, Tue_S AS Tues_Start, Tue_E AS Tues_End,
+      Wed, Wed_S AS Wed_Start, Wed_E AS Wed_End, Thur, Thur_S AS Thur_Start, Thur_E AS Thur_End, Fri, Fri_S AS Fri_Start, Fri_E AS Fri_End,
+      Sat, Sat_S AS Sat_Start, Sat_E AS Sat_End, Sun, Sun_S AS Sun_Start, Sun_E AS Sun_End, Start_Date, End_Date,
+      Start_Time AS StartTime, End_Time AS EndTime
+    FROM ServiceProviderAvailability WHERE ServiceProvider_ID = p_ServiceProvider_ID;
   END IF;
 END //
 DELIMITER ;

@@ -199,8 +199,7 @@ CREATE TABLE ServiceProvider (
 );
 
 CREATE TABLE ServiceProviderAvailability (
-  availabilityID INT AUTO_INCREMENT PRIMARY KEY,
-  ServiceProvider_ID INT NOT NULL,
+  ServiceProvider_ID INT NOT NULL PRIMARY KEY,
   ServiceAvailability VARCHAR(30) NOT NULL,
   Mon INT NULL, Mon_S VARCHAR(10) NULL, Mon_E VARCHAR(10) NULL,
   Tue INT NULL, Tue_S VARCHAR(10) NULL, Tue_E VARCHAR(10) NULL,
@@ -458,6 +457,7 @@ CREATE TABLE Services_Offer (
   Num_of_Children INT NULL,
   Num_of_Rooms INT NULL,
   Include_Flight INT NULL,
+  OfferType VARCHAR(10) NOT NULL DEFAULT 'Service',
   Status INT NOT NULL DEFAULT 1,
   EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
@@ -609,3 +609,120 @@ CREATE TABLE ProductReturn (
   IFSC VARCHAR(20) NULL,
   EntryDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
+
+CREATE TABLE Services_Offer_Files (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  Services_Offer_ID INT NOT NULL,
+  ServiceProvider_ID INT NULL,
+  FileType CHAR(2) NOT NULL,
+  Filepath VARCHAR(300) NOT NULL,
+  status INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE RequestType (
+  Request_Type_ID INT PRIMARY KEY,
+  Request_Type_Name VARCHAR(50) NOT NULL
+);
+INSERT INTO RequestType VALUES (1, 'Service'), (2, 'Travel'), (3, 'Product');
+
+CREATE TABLE Request_Status (
+  Request_Status_ID INT PRIMARY KEY,
+  Status_Name VARCHAR(50) NOT NULL
+);
+INSERT INTO Request_Status VALUES (1, 'Submitted'), (2, 'Accepted'), (3, 'Scheduled'), (4, 'Completed'), (5, 'Cancelled'), (6, 'Rejected');
+
+-- A member's request on an offer (Request_Details_ID); Request_Share_ID 0 keeps it private, 1 public, 2 for friends.
+CREATE TABLE Request_History (
+  Request_History_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Request_Details_ID INT NOT NULL,
+  RN_number VARCHAR(50) NOT NULL,
+  Mem_id INT NOT NULL,
+  Request_Status_ID INT NOT NULL DEFAULT 1,
+  Reason VARCHAR(500) NULL,
+  Request_Share_ID INT NOT NULL DEFAULT 0,
+  Rating INT NOT NULL DEFAULT 0,
+  Source_Name VARCHAR(50) NOT NULL DEFAULT 'Web',
+  Request_History_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- A notification to a member about a request; Request_History_Log_Status 0 is unread.
+CREATE TABLE Request_History_Log (
+  Request_History_Log_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Request_History_ID INT NOT NULL,
+  Mem_id INT NOT NULL,
+  Request_Status_ID INT NOT NULL,
+  Request_History_Log_Status INT NOT NULL DEFAULT 0,
+  Request_History_Log_Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE RequestLike (
+  Request_History_ID INT NOT NULL,
+  Mem_id INT NOT NULL,
+  PRIMARY KEY (Request_History_ID, Mem_id)
+);
+
+CREATE TABLE RequestComment (
+  Request_Comment_ID INT AUTO_INCREMENT PRIMARY KEY,
+  Request_History_ID INT NOT NULL,
+  Mem_id INT NOT NULL,
+  Request_Comment_Desc TEXT NOT NULL
+);
+
+CREATE TABLE RequestVisitor (
+  Visit_id INT AUTO_INCREMENT PRIMARY KEY,
+  Request_Details_ID INT NOT NULL,
+  Mem_Id INT NULL,
+  Location VARCHAR(100) NULL,
+  Client_ip VARCHAR(50) NULL,
+  Visit_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE RequestDoc (
+  Doc_id INT AUTO_INCREMENT PRIMARY KEY,
+  Mem_ID INT NOT NULL,
+  Doc_title VARCHAR(200) NULL,
+  Doc_name VARCHAR(300) NOT NULL,
+  Doc_type VARCHAR(50) NULL,
+  FolderId INT NULL,
+  Doc_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- A document shared with a member; statusTo turns 1 once that member read it.
+CREATE TABLE DocShare (
+  Id INT AUTO_INCREMENT PRIMARY KEY,
+  Doc_id INT NOT NULL,
+  ShareBy INT NOT NULL,
+  sentTo INT NOT NULL,
+  statusTo INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE RequestPhoto (
+  Req_photo_id INT AUTO_INCREMENT PRIMARY KEY,
+  Req_id INT NOT NULL,
+  Req_photo_name VARCHAR(300) NOT NULL,
+  Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE RequestMovie (
+  Req_movie_id INT AUTO_INCREMENT PRIMARY KEY,
+  Req_id INT NOT NULL,
+  Req_movie_title VARCHAR(200) NULL,
+  Req_movie_name VARCHAR(300) NOT NULL,
+  Req_movie_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Requests as the request pages list them: the offer, its provider's industry and business type, the member.
+CREATE VIEW RequestPost AS
+SELECT h.Request_History_ID, h.Request_Details_ID, h.RN_number, h.Mem_id AS Mem_Id, h.Request_Status_ID, h.Reason, h.Request_Share_ID,
+  h.Rating, h.Source_Name, h.Request_History_Date, s.Status_Name, i.industry_name, b.BusinessType, o.Name AS Request_Title,
+  o.Description AS Request_Details_Desc, o.Service_Category_Id, o.ServiceProvider_ID, o.Cost, o.URL, o.Status AS Request_Active,
+  o.Departure_Date, o.Return_Date, o.CountryId, o.StateId, o.CityID, o.Num_of_Adult, o.Num_of_Children, o.Num_of_Rooms, o.TypeID,
+  CONCAT_WS(' ', m.Mem_Name, m.Mem_LName) AS Mem_Name, m.Mem_photo, m.Email,
+  (SELECT COUNT(*) FROM RequestLike l WHERE l.Request_History_ID = h.Request_History_ID) AS likeCount,
+  (SELECT COUNT(*) FROM RequestComment c WHERE c.Request_History_ID = h.Request_History_ID) AS commCount,
+  IFNULL((SELECT MAX(g.Request_History_Log_Date) FROM Request_History_Log g WHERE g.Request_History_ID = h.Request_History_ID),
+    h.Request_History_Date) AS Request__Hist_Log_Date
+FROM Request_History h JOIN Services_Offer o ON o.Services_Offer_ID = h.Request_Details_ID
+  JOIN ServiceProvider sp ON sp.ServiceProvider_ID = o.ServiceProvider_ID LEFT JOIN Industry i ON i.ID = sp.Industry_ID
+  LEFT JOIN BusinessType b ON b.id = sp.BusinessType_ID JOIN UserProfile m ON m.Mem_ID = h.Mem_id
+  JOIN Request_Status s ON s.Request_Status_ID = h.Request_Status_ID;
