@@ -1,6 +1,5 @@
 #region USING DIRECTIVES
 
-using ViewModels;
 
 #endregion
 
