@@ -7,6 +7,7 @@ CREATE PROCEDURE CydaRel_Targeting(
 BEGIN
   DECLARE v_offset INT DEFAULT GREATEST(IFNULL(p_page, 1) - 1, 0) * IFNULL(p_pageSize, 0);
   DECLARE v_search VARCHAR(102) DEFAULT CONCAT('%', IFNULL(p_keyword, ''), '%');
+  DECLARE v_item VARCHAR(30);
   DECLARE v_owned INT DEFAULT (SELECT COUNT(*) FROM MarketTarget WHERE Target_Id = p_targetId AND ServiceProvider_ID = p_ServiceProvider_ID);
   IF p_command = 'getServiceOfferTitle' THEN
     SELECT o.Services_Offer_ID AS ID, o.Name, sp.ServiceProvider_UserName
@@ -62,10 +63,14 @@ BEGIN
       UPDATE MarketTarget SET Target_LocationType = p_ServiceCat WHERE Target_Id = p_targetId;
       IF p_ServiceCat = 2 THEN
         DELETE FROM TargetedLocation WHERE Target_Id = p_targetId AND CatId <> 2;
-        INSERT INTO TargetedLocation (Target_Id, CatId, LocationID, LocationType)
-        SELECT p_targetId, 2, CAST(SUBSTRING_INDEX(j.item, ':', -1) AS INT), CAST(SUBSTRING_INDEX(j.item, ':', 1) AS INT)
-        FROM JSON_TABLE(CONCAT('["', REPLACE(REPLACE(p_description, '"', ''), ',', '","'), '"]'), '$[*]' COLUMNS (item VARCHAR(30) PATH '$')) j
-        WHERE j.item <> '';
+        WHILE IFNULL(p_description, '') <> '' DO
+          SET v_item = TRIM(SUBSTRING_INDEX(p_description, ',', 1));
+          SET p_description = IF(LOCATE(',', p_description) > 0, SUBSTRING(p_description, LOCATE(',', p_description) + 1), '');
+          IF v_item <> '' THEN
+            INSERT INTO TargetedLocation (Target_Id, CatId, LocationID, LocationType)
+            VALUES (p_targetId, 2, CAST(SUBSTRING_INDEX(v_item, ':', -1) AS INT), CAST(SUBSTRING_INDEX(v_item, ':', 1) AS INT));
+          END IF;
+        END WHILE;
       ELSE
         DELETE FROM TargetedLocation WHERE Target_Id = p_targetId;
         INSERT INTO TargetedLocation (Target_Id, CatId, Location_Radius) VALUES (p_targetId, p_ServiceCat, p_LocationRadius);

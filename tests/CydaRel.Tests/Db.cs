@@ -13,7 +13,7 @@ static class Db
     public static object Scalar(string sql, params object[] values)
     {
         using (var connection = new MySqlConnection(ConfigurationManager.ConnectionStrings["ChatSystemEntites"].ToString()))
-        using (var command = new MySqlCommand(sql + "; SELECT LAST_INSERT_ID();", connection))
+        using (var command = new MySqlCommand(sql, connection))
         {
             for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
             connection.Open();
@@ -21,7 +21,7 @@ static class Db
         }
     }
 
-    public static int Insert(string sql, params object[] values) => Convert.ToInt32(Scalar(sql, values));
+    public static int Insert(string sql, params object[] values) => Convert.ToInt32(Scalar(sql + "; SELECT LAST_INSERT_ID();", values));
 
     public static int NewMember(string name = "Ann", string password = "secret") =>
         Insert("INSERT INTO UserProfile (Mem_Name, Mem_LName, Email, Mem_UserName, Mem_Password, Mem_Gender) VALUES (@p0, 'Lee', @p1, @p1, @p2, 'F')",

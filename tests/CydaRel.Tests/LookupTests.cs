@@ -13,7 +13,7 @@ public class LookupTests
     public void AttributesAreAddedAndListed()
     {
         var attributes = new Attributes_Repository();
-        int itemId = Db.Insert("INSERT INTO Sub_Category_Items (SubCatId, ItemCategory) VALUES (1, 'Jeans')");
+        int itemId = Db.Insert("INSERT INTO Sub_Category_Items (SubCatId, ItemCategory) VALUES (90001, 'Jeans')");
         string name = Unique("Fit");
         int id = int.Parse(attributes.addNewAttribute(new AttributesViewModel { ItemCatId = itemId, Attribute = name }));
 

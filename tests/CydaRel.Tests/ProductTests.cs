@@ -14,7 +14,7 @@ public class ProductTests
 
     int NewProduct(int provider, string name = "Tee", int category = 0)
     {
-        int attribute = Db.Insert("INSERT INTO Attributes (ItemCatId, Attribute) VALUES (1, 'Fabric')");
+        int attribute = Db.Insert("INSERT INTO Attributes (ItemCatId, Attribute) VALUES (90001, 'Fabric')");
         return products._submit_product_detail(new ProductViewModels
         {
             Name = name, SKU = "T-1", CategoryId = category, ServiceProvider_ID = provider, Discount = 5, DiscountType = 1, ShippingCharge = 2,
@@ -51,10 +51,10 @@ public class ProductTests
     public void ProviderListingAndPopularFlags()
     {
         int provider = NewProvider();
-        int first = NewProduct(provider, "Alpha", 5), second = NewProduct(provider, "Beta", 6);
+        int first = NewProduct(provider, "Alpha", 90005), second = NewProduct(provider, "Beta", 90006);
         var page = products._getServicesBySerProId(provider, 0, "", 2, 1).Single();
         Assert.Equal((first, 2, 9.5), (page.ID, page.count, page.Price));
-        Assert.Equal(second, products._getServicesBySerProId(provider, 6, "", 1, 10).Single().ID);
+        Assert.Equal(second, products._getServicesBySerProId(provider, 90006, "", 1, 10).Single().ID);
 
         Assert.Equal("", products.makePopularProducts(first, 1, "popular"));
         Assert.Equal("", products.makePopularProducts(first, 1, "featured"));

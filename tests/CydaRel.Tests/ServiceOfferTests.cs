@@ -79,10 +79,10 @@ public class ServiceOfferTests
         int provider = Offers.Provider();
         int service = Offers.Service(provider, "Guide", 3);
         offers._submit_travel_detail(4, 0, "Cruise", "Sea", "", "", "Nile", 0, 0, 0, 2, 2, 0, 1, "500", "0", 0, "", "", "", "", provider);
-        Db.Insert("INSERT INTO Product (Name, ServiceProvider_ID, CategoryId) VALUES ('Map', @p0, 3)", provider);
+        Db.Insert("INSERT INTO Product (Name, ServiceProvider_ID, CategoryId) VALUES ('Map', @p0, 90003)", provider);
         Assert.Equal("Guide", providers._getAllServicesBySerProId(provider, 0).Single().Request_Title);
         Assert.Equal("Nile", providers._getAllTravelsBySerProId(provider, 0).Single().Request_Destination);
-        Assert.Equal("Map", providers._getAllProductsBySerProId(provider, 3).Single().Request_Title);
+        Assert.Equal("Map", providers._getAllProductsBySerProId(provider, 90003).Single().Request_Title);
         Assert.Equal(2, providers._getServicesBySerProId(provider, 0, "", 1, 10).First().count);
 
         var requests = new RequestRepository();

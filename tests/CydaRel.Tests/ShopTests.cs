@@ -67,12 +67,12 @@ public class ShopTests
     {
         var admin = new AdminFilterEvents_Repository();
         int category = Category();
-        int filter = int.Parse(admin._AddFilterName(new FilterNameViewModel { CategoryId = category, Sub_CategoryId = 900, FilterName = "Brand" }));
-        admin.addFilterValues(new FilterValuesViewModel { FilterId = filter, CategoryId = category, Sub_CategoryId = 900, FilterValue = "Acme" });
+        int filter = int.Parse(admin._AddFilterName(new FilterNameViewModel { CategoryId = category, Sub_CategoryId = 90900, FilterName = "Brand" }));
+        admin.addFilterValues(new FilterValuesViewModel { FilterId = filter, CategoryId = category, Sub_CategoryId = 90900, FilterValue = "Acme" });
 
         var filters = new Shop_Filter_Events_Repository();
         Assert.Equal(filter, filters._getFilterByCategory(category, "category").Single().FilterId);
-        Assert.Contains(filters._getFilterByCategory(900, "subcategory"), f => f.FilterId == filter);
+        Assert.Contains(filters._getFilterByCategory(90900, "subcategory"), f => f.FilterId == filter);
         Assert.Equal("Acme", filters._getFilterValuesByCategory(filter, category, "category").Single().FilterValue);
         Assert.Empty(filters._getFilterValuesByCategory(filter, category + 1, "category"));
     }
