@@ -35,6 +35,8 @@ namespace ViewModels.Commans
 
     public class CategoryViewModel
     {
+        public string Category { get; set; }
+        public int CategoryId { get; set; }
     }
 
     public class Sub_Category_ItemsViewModels

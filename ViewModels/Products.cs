@@ -107,6 +107,8 @@ namespace ViewModels.Products
     {
         public int AddressId { get; set; }
         public int MemId { get; set; }
+        public DateTime OrderDate { get; set; }
+        public int OrderId { get; set; }
         public string PaymentMethod { get; set; }
         public int ServiceProviderId { get; set; }
     }

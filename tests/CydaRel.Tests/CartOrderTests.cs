@@ -69,7 +69,9 @@ public class CartOrderTests
         Assert.Equal(1, orders._makeEmptyCart(member));
         Assert.Empty(cart._getCartProducts(member));
 
-        Assert.Equal(2, orders._getOrderListOfMember(member).Count);
+        var listed = orders._getOrderListOfMember(member);
+        Assert.Equal(new[] { empty, order }, listed.Select(o => o.OrderId));
+        Assert.All(listed, o => Assert.NotEqual(default, o.OrderDate));
         Assert.Equal(("COD", 5), (orders._getOrderbyOrderid(order).PaymentMethod, orders._getOrderbyOrderid(order).AddressId));
         Assert.Null(orders._getOrderbyOrderid(-1));
         Assert.Equal((2, 7.0), orders._getOrderDetailByOrderId(order).Select(d => (d.Quantity, d.Price)).Single());

@@ -64,14 +64,15 @@ public class LookupTests
         Assert.Contains(lookups._getColorsList(), c => c.ColorName == "Red" && c.ColorCode == "#FF0000");
         Assert.Contains(lookups._getSizeList(), s => s.Size == "XL" && s.SizeId > 0);
 
-        int category = new Application_Configuration_Repository()._add_serviceType(0, 1, 0, "", Unique("Clothes"));
+        string name = Unique("Clothes");
+        int category = new Application_Configuration_Repository()._add_serviceType(0, 1, 0, "", name);
         Assert.Contains(lookups._getCategroyDropDown(), c => c.CategoryId == category);
-        int before = new CategoryEvents_Repository()._getProductCategory().Count;
+        Assert.DoesNotContain(new CategoryEvents_Repository()._getProductCategory(), c => c.CategoryId == category);
 
         int product = Db.Insert("INSERT INTO Product (Name, CategoryId) VALUES ('Tee', @p0)", category);
         Db.Insert("INSERT INTO ProductInventory (Product_Id, ColorId, Quantity) VALUES (@p0, 3, 1), (@p0, 1, 1), (@p0, 3, 2)", product);
         Assert.Equal(new[] { "Black", "Red" }, lookups._getProductColorByPrId(product).Select(c => c.ColorName));
-        Assert.Equal(before + 1, new CategoryEvents_Repository()._getProductCategory().Count);
+        Assert.Contains(new CategoryEvents_Repository()._getProductCategory(), c => c.CategoryId == category && c.Category == name);
     }
 
     [Fact]
