@@ -37,9 +37,9 @@ BEGIN
       UPDATE chatsys.Product p JOIN imported t ON t.rowNo = v_row
       SET p.SKU = t.SKU, p.Name = t.Name, p.Description = t.Description, p.ShortSummary = t.ShortSummary, p.Dimension = t.Dimension,
         p.Weight = t.Weight, p.ShippingCharge = IFNULL(t.ShippingCharge, 0), p.Discount = IFNULL(t.Discount, 0), p.SearchKeywords = t.SearchKeywords,
-        p.CategoryId = (SELECT CategoryId FROM chatsys.Service_Category WHERE Category = t.Category LIMIT 1),
-        p.Sub_CategoryId = (SELECT SubCatId FROM chatsys.Sub_Category WHERE SubCategory = t.SubCategory LIMIT 1),
-        p.ProductTypeId = (SELECT ItemCatId FROM chatsys.Sub_Category_Items WHERE ItemCategory = t.ItemCategory LIMIT 1),
+        p.CategoryId = IFNULL((SELECT CategoryId FROM chatsys.Service_Category WHERE Category = t.Category LIMIT 1), 0),
+        p.Sub_CategoryId = IFNULL((SELECT SubCatId FROM chatsys.Sub_Category WHERE SubCategory = t.SubCategory LIMIT 1), 0),
+        p.ProductTypeId = IFNULL((SELECT ItemCatId FROM chatsys.Sub_Category_Items WHERE ItemCategory = t.ItemCategory LIMIT 1), 0),
         p.DiscountType = IFNULL((SELECT DiscountType FROM chatsys.DiscountType WHERE DiscountTypeName = t.DiscountTypeName), 0)
       WHERE p.ID = v_id;
       SET v_inventory = (SELECT inventory FROM imported WHERE rowNo = v_row);

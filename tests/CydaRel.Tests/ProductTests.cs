@@ -1,4 +1,5 @@
 using CydaRel.Repository.Service_Provider;
+using CydaRel.Repository.Shop;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -74,6 +75,10 @@ public class ProductTests
         Assert.Equal("a.jpg", red.Media_path);
         int video = products._GetProductMedia(id, "video", 0).Single().Media_Id;
         Assert.Equal("1", products.makeFeaturePhoto(video, id));
+        int other = NewProduct(NewProvider());
+        products._addProductMediaWithColor(new List<MediaViewModel> {
+            new MediaViewModel { Product_Id = other, ColorId = 3, Media_name = "c", Media_path = "c.jpg", MediaType = "image", UploadedBy = 1 } });
+        Assert.Equal("0", products.makeFeaturePhoto(products._GetProductMedia(other, "", 0).Single().Media_Id, id));
         Assert.Equal(("b.mp4", 1), products._GetProductMedia(id, "", 0).Select(m => (m.Media_path, m.FeatureMedia)).First());
         Assert.Equal("1", products._removeMediaById(red.Media_Id));
         Assert.Equal("0", products._removeMediaById(red.Media_Id));
@@ -89,7 +94,14 @@ public class ProductTests
         Assert.Equal(("Red:M:4:9.5,Black:XL:1:12", "Percentage"), (exported.InventoryString, exported.DiscountTypeName));
 
         var table = new DataTable();
-        foreach (string column in new[] { "ID", "SKU", "Name", "inventory", "DiscountTypeName", "Discount", "ServiceProvider_ID" }) table.Columns.Add(column);
+        foreach (string column in new[] { "ID", "SKU", "Name", "inventory", "DiscountTypeName", "Discount", "ServiceProvider_ID", "Category", "SubCategory", "ItemCategory" }) table.Columns.Add(column);
+        table.Rows.Add(id, exported.SKU, exported.Name, exported.InventoryString, exported.DiscountTypeName, exported.Discount, provider, exported.CategoryName, exported.SubCategoryName, exported.ProductTypeName);
+        Assert.Equal("", products.importProductList(table));
+        var reopened = products._GetProductDetailById(id);
+        Assert.Equal(("Export", "T-1", 0), (reopened.Name, reopened.SKU, reopened.ProductTypeId));
+        Assert.Equal("Export", new Product_Repository()._GetProductDetailById(id).Name);
+
+        table.Rows.Clear();
         table.Rows.Add(id, "T-2", "Export v2", "White:S:3:4", "Amount", 1, provider);
         table.Rows.Add(0, "N-1", "New one", "", "None", 0, provider);
         Assert.Equal("", products.importProductList(table));
