@@ -11,7 +11,8 @@ BEGIN
     WHERE Mem_id = p_Mem_id AND (IFNULL(p_Album_id, 0) = 0 OR Album_id = p_Album_id) AND (Status <> 0 OR p_UserType = 'Ad')
     ORDER BY Photo_date DESC, Photo_id DESC;
   ELSEIF p_command = 'removeMemPhotosById' THEN
-    UPDATE Mem_Photos SET Status = p_status WHERE Photo_id = p_id;
+    -- p_status names the kind removed: 0 profile photo, 1 gallery photo (by photo id), 2 camera photo (by camera photo id).
+    UPDATE Mem_Photos SET Status = 0 WHERE IF(p_status = 2, Cam_photo_id, Photo_id) = p_id;
   ELSEIF p_command = 'createMemAlbum' THEN
     INSERT INTO Mem_Album (Mem_id, Album_name) VALUES (p_Mem_id, p_Album_name);
   ELSEIF p_command = 'updateMemAlbumName' THEN

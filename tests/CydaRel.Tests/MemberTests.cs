@@ -83,9 +83,12 @@ public class MemberTests
         var listed = gallery.getMemAlbum(member).Single();
         Assert.Equal(("Holiday", 2, "a.jpg"), (listed.name, listed.phCount, listed.photo_name));
 
-        gallery.removeMemPhotosById(photos[0].photo_id);
-        Assert.Single(gallery.getMemPhotosById(member, album));
-        Assert.Equal(2, gallery.getMemPhotosById(member, album, "Ad").Count);
+        gallery.removeMemPhotosById(photos[0].photo_id, 1);
+        Assert.Equal(new[] { "a.jpg" }, gallery.getMemPhotosById(member, album).Select(p => p.photo_name));
+        gallery.add_member_photos("c.jpg", member, album, member);
+        gallery.removeMemPhotosById(member, 2);
+        Assert.Equal(new[] { "a.jpg" }, gallery.getMemPhotosById(member, album).Select(p => p.photo_name));
+        Assert.Equal(3, gallery.getMemPhotosById(member, album, "Ad").Count);
 
         gallery.removeMemAlbumById(album);
         Assert.Empty(gallery.getMemAlbum(member));
