@@ -79,7 +79,8 @@ BEGIN
   ELSEIF p_command = 'getGroupTopics' THEN
     SELECT t.GroupTopicId, t.GroupTopic, t.GroupDescription, g.GroupName, COUNT(*) OVER () AS RecordCount
     FROM GroupTopic t JOIN MemGroup g ON g.GroupId = t.GroupId
-    WHERE t.GroupId = p_Groupid ORDER BY t.EntryDate DESC, t.GroupTopicId DESC LIMIT p_pageSize OFFSET v_offset;
+    WHERE t.GroupId = p_Groupid AND (t.GroupTopic LIKE v_search OR t.GroupDescription LIKE v_search)
+    ORDER BY t.EntryDate DESC, t.GroupTopicId DESC LIMIT p_pageSize OFFSET v_offset;
   ELSEIF p_command = '_addGroupTopicMedia' THEN
     INSERT INTO GroupTopicMedia (GroupTopicId, MemId, MediaPath, MediaType) VALUES (p_GroupTopicid, p_MemId, p_imagePath, p_MediaType);
     SELECT LAST_INSERT_ID();
@@ -141,6 +142,7 @@ BEGIN
     SELECT e.ExpTopicId, c.Category AS Name, e.Description, COUNT(*) OVER () AS RecordCount
     FROM ExperienceTopic e LEFT JOIN Service_Category c ON c.CategoryId = e.CatID
     WHERE e.GroupId = p_Groupid AND (IFNULL(p_CatId, 0) = 0 OR e.CatID = p_CatId)
+      AND (IFNULL(c.Category, '') LIKE v_search OR e.Description LIKE v_search)
     ORDER BY e.EntryDate DESC, e.ExpTopicId DESC LIMIT p_pageSize OFFSET v_offset;
   ELSEIF p_command = 'getExperienceTopicDetail' THEN
     SELECT e.ExpTopicId, c.Category AS Name, e.Description, e.CatID, e.Services_Offer_ID

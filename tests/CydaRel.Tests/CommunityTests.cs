@@ -76,6 +76,7 @@ public class CommunityTests
         int second = community._addGroupTopic(0, owner, groupId, "Glue", "Which glue?");
         var page = community.getAllGroupTopicsById(owner, groupId, 2, 1).Single();
         Assert.Equal((first, "Wood", 2), (page.id, page.GroupName, page.Count));
+        Assert.Equal(second, community.getAllGroupTopicsById(owner, groupId, 1, 10, "Glue").Single().id);
         Assert.Equal(second, community._addGroupTopic(second, owner, groupId, "Glues", "Which glue?"));
         Assert.Equal(("Glues", owner), community.getTopicDetailsById(owner, second).Select(t => (t.title, t.MemId)).Single());
 
@@ -104,6 +105,7 @@ public class CommunityTests
 
         var listed = community.getAllExpTopicsById(category, owner, groupId).Single();
         Assert.Equal((topic, "Plumbing", "Fast fix", 1), (listed.id, listed.title, listed.description, listed.Count));
+        Assert.Equal(topic, community.getAllExpTopicsById(0, owner, groupId, 1, 10, "Plumb").Single().id);
         var detail = community.getExperienceTopicDetail(owner, topic).Single();
         Assert.Equal((category, 5), (detail.catId, detail.ServiceOfferId));
         Assert.Equal("1", community._updateShareGroupTopicStatsu(topic, 1, owner, 2));

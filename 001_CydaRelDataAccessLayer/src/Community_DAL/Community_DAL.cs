@@ -468,6 +468,7 @@ namespace CydaRel.DataAccessLayer.Community_DAL
                     cmd.Parameters.AddWithValue("@Groupid", (object)grId);
                     cmd.Parameters.AddWithValue("@page", (object)page);
                     cmd.Parameters.AddWithValue("@pageSize", (object)pageSize);
+                    cmd.Parameters.AddWithValue("@keyword", (object)keyword);
                     cmd.Parameters.AddWithValue("@command", (object)"getGroupTopics"); //command op 
                     myConnection.Open();
                     SqlDataReader rd = cmd.ExecuteReader();
@@ -910,6 +911,7 @@ namespace CydaRel.DataAccessLayer.Community_DAL
                     cmd.Parameters.AddWithValue("@page", (object)page);
                     cmd.Parameters.AddWithValue("@pageSize", (object)pageSize);
                     cmd.Parameters.AddWithValue("@CatId", (object)CatId);
+                    cmd.Parameters.AddWithValue("@keyword", (object)keyword);
                     cmd.Parameters.AddWithValue("@command", (object)"getExperienceTopics"); //command op 
                     myConnection.Open();
                     SqlDataReader rd = cmd.ExecuteReader();
