@@ -1,13 +1,14 @@
 DELIMITER //
 CREATE PROCEDURE AP_PR_Services_Events(
   p_id INT, p_Request_detail_id INT, p_ServiceProvider_Id INT, p_Service_Category_Id INT, p_CountryId INT, p_StateId INT, p_CityId INT,
-  p_page INT, p_pageSize INT, p_searchKey VARCHAR(100), p_command VARCHAR(50))
+  p_page INT, p_pageSize INT, p_searchKey VARCHAR(100), p_frDate VARCHAR(20), p_toDate VARCHAR(20), p_adult VARCHAR(10),
+  p_children VARCHAR(10), p_command VARCHAR(50))
 BEGIN
   DECLARE v_offset INT DEFAULT GREATEST(IFNULL(p_page, 1) - 1, 0) * IFNULL(p_pageSize, 0);
   DECLARE v_limit INT DEFAULT IFNULL(NULLIF(p_pageSize, 0), 2147483647);
   DECLARE v_search VARCHAR(102) DEFAULT CONCAT('%', IFNULL(p_searchKey, ''), '%');
   IF p_command IN ('getAllServices', 'getFilteredServices', 'getServicesBySerProId') THEN
-    -- Active offers for members (a place id of 0 leaves that filter out), or every offer of one provider.
+    -- Active offers for members (a place id of 0 or an empty date or head count leaves that filter out), or every offer of one provider.
     SELECT o.Services_Offer_ID AS Request_Details_ID, o.Service_Category_Id, o.Name AS Title, o.Description, c.Category,
       o.EntryDate AS Request_Date, o.Cost, o.Discount, o.Status AS Request_Status, o.Status AS Request_Active, COUNT(*) OVER () AS RecordCount
     FROM Services_Offer o LEFT JOIN Service_Category c ON c.CategoryId = o.Service_Category_Id
@@ -15,7 +16,11 @@ BEGIN
       AND IF(p_command = 'getServicesBySerProId',
         o.ServiceProvider_ID = p_ServiceProvider_Id AND (IFNULL(p_Service_Category_Id, 0) = 0 OR o.Service_Category_Id = p_Service_Category_Id),
         o.Status = 1 AND (IFNULL(p_CountryId, 0) = 0 OR o.CountryId = p_CountryId) AND (IFNULL(p_StateId, 0) = 0 OR o.StateId = p_StateId)
-          AND (IFNULL(p_CityId, 0) = 0 OR o.CityID = p_CityId))
+          AND (IFNULL(p_CityId, 0) = 0 OR o.CityID = p_CityId)
+          AND (IFNULL(p_frDate, '') = '' OR CAST(o.Departure_Date AS DATE) >= CAST(p_frDate AS DATE))
+          AND (IFNULL(p_toDate, '') = '' OR CAST(o.Return_Date AS DATE) <= CAST(p_toDate AS DATE))
+          AND (IFNULL(p_adult, '') = '' OR IFNULL(o.Num_of_Adult, 0) >= CAST(p_adult AS INT))
+          AND (IFNULL(p_children, '') = '' OR IFNULL(o.Num_of_Children, 0) >= CAST(p_children AS INT)))
     ORDER BY o.EntryDate DESC, o.Services_Offer_ID DESC LIMIT v_limit OFFSET v_offset;
   ELSEIF p_command = 'checkServiceMemId' THEN
     -- The member account behind the offer's provider.

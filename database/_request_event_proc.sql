@@ -4,7 +4,8 @@ CREATE PROCEDURE _request_event_proc(
   p_ServiceCategroy_Id INT, p_ServiceProviderId INT, p_Location VARCHAR(100), p_client_ip VARCHAR(50),
   p_page INT, p_pageSize INT, p_searchKey VARCHAR(100), p_command VARCHAR(50))
 BEGIN
-  DECLARE v_offset INT DEFAULT GREATEST(IFNULL(p_page, 1) - 1, 0) * IFNULL(p_pageSize, 0);
+  -- p_page is a page number, but the rows to pass over for '_comp_close_request'.
+  DECLARE v_offset INT DEFAULT IF(p_command = '_comp_close_request', IFNULL(p_page, 0), GREATEST(IFNULL(p_page, 1) - 1, 0) * IFNULL(p_pageSize, 0));
   DECLARE v_limit INT DEFAULT IFNULL(NULLIF(p_pageSize, 0), 2147483647);
   DECLARE v_search VARCHAR(102) DEFAULT CONCAT('%', IFNULL(p_searchKey, ''), '%');
   IF p_command IN ('pubRequest', 'myPublicRequest', 'friendsPost', '_myPublic_and_friendsPost', '_comp_close_request', 'getMyPerServices') THEN

@@ -42,8 +42,11 @@ public class RequestTests
         var (done, rn) = Offers.Request(offer, me);
         int open = Offers.Request(offer, me).history;
         new ServiceProvider_Repository()._updateReqHisStatusByServProv(done, 4, provider, "fixed", "SP");
+        int cancelled = Offers.Request(offer, me).history;
+        new ServiceProvider_Repository()._updateReqHisStatusByServProv(cancelled, 5, provider, "gone", "SP");
 
-        Assert.Equal(done, requests._completed_close_requests("", me).Single().Request_History_ID);
+        Assert.Equal(new[] { cancelled, done }, requests._completed_close_requests("", me).Select(r => r.Request_History_ID));
+        Assert.Equal(done, requests._completed_close_requests("", me, 1, 1).Single().Request_History_ID);
         var status = requests._get_request_status_by_id(done, me).Single();
         Assert.Equal((rn, "Plumber", 4, 7, "fixed"), (status.Request_number, status.Request_Details_Title, status.Request_Status, status.Service_Category_Id, status.Reason));
         Assert.Empty(requests._get_request_status_by_id(done, me + 1));
@@ -52,7 +55,7 @@ public class RequestTests
         Assert.Equal((open, offer, "Service", 1, "Web"), (detail.Request_History_ID, detail.Request_Details_ID, detail.Request_Type, detail.Request_Status, detail.Request_Source));
         Assert.Equal((offer, 7), requests._getReqDetailByReqDetId(offer).Select(d => (d.Request_Details_ID, d.Service_Category_Id)).Single());
 
-        Assert.Equal(2, requests._getPersonalServicesById(me, 1, 10).Count);
+        Assert.Equal(3, requests._getPersonalServicesById(me, 1, 10).Count);
         Assert.Equal(open, requests._getPersonalServicesById(me, 1, 10, 1).Single().Request_History_ID);
 
         int other = Offers.Service(provider, "Electrician", 7);
@@ -67,13 +70,15 @@ public class RequestTests
         int provider = Offers.Provider(owner);
         string word = Guid.NewGuid().ToString("N").Substring(0, 10);
         var offers = new Add_Modify_Repository();
-        int local = offers._submit_travel_detail(3, 0, word + " local", "", "", "", "", 11, 22, 33, 2, 1, 0, 1, "10", "0", 0, "", "", "", "", provider);
-        offers._submit_travel_detail(3, 0, word + " far", "", "", "", "", 11, 23, 0, 2, 1, 0, 1, "10", "0", 0, "", "", "", "", provider);
+        int local = offers._submit_travel_detail(3, 0, word + " local", "", "2031-05-01", "2031-05-09", "", 11, 22, 33, 2, 4, 2, 1, "10", "0", 0, "", "", "", "", provider);
+        offers._submit_travel_detail(3, 0, word + " far", "", "2031-09-01", "2031-09-09", "", 11, 23, 0, 2, 2, 1, 1, "10", "0", 0, "", "", "", "", provider);
 
         Assert.Equal(2, requests._getAllServicesDetail(owner, word, 1, 10).Count);
         Assert.Equal(local, requests._getFilteredServicesDetail(owner, word, 1, 10, "11", "22", "", "", "", "", "").Single().Request_Details_ID);
         Assert.Equal(2, requests._getFilteredServicesDetail(owner, word, 1, 10, "11", "", "", "", "", "", "").Count);
         Assert.Null(requests._getFilteredServicesDetail(owner, word, 1, 10, "x", "", "", "", "", "", ""));
+        Assert.Equal(local, requests._getFilteredServicesDetail(owner, word, 1, 10, "11", "", "", "2031-04-01", "2031-05-31", "", "").Single().Request_Details_ID);
+        Assert.Equal(local, requests._getFilteredServicesDetail(owner, word, 1, 10, "", "", "", "", "", "4", "2").Single().Request_Details_ID);
         Assert.Equal(owner, requests._isSame_ServiceProvider(local, owner));
     }
 

@@ -249,8 +249,8 @@ namespace CydaRel.DataAccessLayer.Requests
 
 
         /// <summary>
-        /// The skip and pageSize arguments are never sent to the procedure, so paging is not
-        /// applied here.
+        /// skip is the number of rows passed over and pageSize the rows returned; a pageSize of 0
+        /// returns every row.
         /// </summary>
         public List<RequestDetailViewModel> _completed_close_requests(string keyword = "", int userId = 0, int skip = 0, int pageSize = 0)
         {
@@ -262,6 +262,8 @@ namespace CydaRel.DataAccessLayer.Requests
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.AddWithValue("@Mem_id", userId);
                     cmd.Parameters.AddWithValue("@searchKey", keyword);
+                    cmd.Parameters.AddWithValue("@page", skip);
+                    cmd.Parameters.AddWithValue("@pageSize", pageSize);
                     cmd.Parameters.AddWithValue("@command", "_comp_close_request");
                     con.Open();
                     SqlDataReader reader = cmd.ExecuteReader();
@@ -559,9 +561,8 @@ namespace CydaRel.DataAccessLayer.Requests
         }
 
         /// <summary>
-        /// Filters service offers by country, state and city. The date, adult and children
-        /// arguments are accepted but never passed to the procedure, so they do not affect the
-        /// result.
+        /// Filters service offers by country, state and city, by travel dates and by the numbers
+        /// of adults and children; an empty value leaves that filter out.
         /// </summary>
         public List<RequestDetailViewModel> _getFilteredServicesDetail(int userId, string keyword, int page, int pageSize, string Mem_CountryID, string Mem_StateID, string Mem_CityID,string frDate,string toDate,string adult,string children)
         {
@@ -597,6 +598,10 @@ namespace CydaRel.DataAccessLayer.Requests
                     cmd.Parameters.AddWithValue("@CountryId", CountryId);
                     cmd.Parameters.AddWithValue("@StateId", StateId);
                     cmd.Parameters.AddWithValue("@CityId", CityId);
+                    cmd.Parameters.AddWithValue("@frDate", frDate);
+                    cmd.Parameters.AddWithValue("@toDate", toDate);
+                    cmd.Parameters.AddWithValue("@adult", adult);
+                    cmd.Parameters.AddWithValue("@children", children);
                     cmd.Parameters.AddWithValue("@command", "getFilteredServices");
                     con.Open();
                     SqlDataReader reader = cmd.ExecuteReader();
