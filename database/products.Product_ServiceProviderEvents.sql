@@ -87,9 +87,12 @@ BEGIN
     DELETE FROM chatsys.ProductMedia WHERE Media_Id = p_id;
     SELECT CAST(ROW_COUNT() AS CHAR);
   ELSEIF p_command = 'makeFeaturePhoto' THEN
-    UPDATE chatsys.ProductMedia SET FeatureMedia = IF(Media_Id = p_id, 1, 0)
-    WHERE Product_Id = p_productId AND EXISTS (SELECT 1 FROM chatsys.ProductMedia m WHERE m.Media_Id = p_id AND m.Product_Id = p_productId);
-    SELECT CAST(COUNT(*) AS CHAR) FROM chatsys.ProductMedia WHERE Media_Id = p_id AND Product_Id = p_productId;
+    IF EXISTS (SELECT 1 FROM chatsys.ProductMedia WHERE Media_Id = p_id AND Product_Id = p_productId) THEN
+      UPDATE chatsys.ProductMedia SET FeatureMedia = IF(Media_Id = p_id, 1, 0) WHERE Product_Id = p_productId;
+      SELECT '1';
+    ELSE
+      SELECT '0';
+    END IF;
   ELSEIF p_command = 'makePopularProduct' THEN
     -- The make type names the flag to set: 'featured', otherwise popular.
     IF p_title = 'featured' THEN
