@@ -2,10 +2,10 @@ DELIMITER //
 CREATE PROCEDURE _request_event_proc(
   p_id INT, p_Mem_id INT, p_curUser INT, p_Request_History_ID INT, p_Request_detail_id INT, p_Request_Status_ID INT,
   p_ServiceCategroy_Id INT, p_ServiceProviderId INT, p_Location VARCHAR(100), p_client_ip VARCHAR(50),
-  p_page INT, p_pageSize INT, p_searchKey VARCHAR(100), p_command VARCHAR(50))
+  p_page INT, p_pageSize INT, p_skip INT, p_searchKey VARCHAR(100), p_command VARCHAR(50))
 BEGIN
-  -- p_page is a page number, but the rows to pass over for '_comp_close_request'.
-  DECLARE v_offset INT DEFAULT IF(p_command = '_comp_close_request', IFNULL(p_page, 0), GREATEST(IFNULL(p_page, 1) - 1, 0) * IFNULL(p_pageSize, 0));
+  -- p_page is a page number; a caller that sends p_skip names the rows to pass over instead.
+  DECLARE v_offset INT DEFAULT IFNULL(p_skip, GREATEST(IFNULL(p_page, 1) - 1, 0) * IFNULL(p_pageSize, 0));
   DECLARE v_limit INT DEFAULT IFNULL(NULLIF(p_pageSize, 0), 2147483647);
   DECLARE v_search VARCHAR(102) DEFAULT CONCAT('%', IFNULL(p_searchKey, ''), '%');
   IF p_command IN ('pubRequest', 'myPublicRequest', 'friendsPost', '_myPublic_and_friendsPost', '_comp_close_request', 'getMyPerServices') THEN

@@ -262,7 +262,7 @@ namespace CydaRel.DataAccessLayer.Requests
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.AddWithValue("@Mem_id", userId);
                     cmd.Parameters.AddWithValue("@searchKey", keyword);
-                    cmd.Parameters.AddWithValue("@page", skip);
+                    cmd.Parameters.AddWithValue("@skip", skip);
                     cmd.Parameters.AddWithValue("@pageSize", pageSize);
                     cmd.Parameters.AddWithValue("@command", "_comp_close_request");
                     con.Open();
