@@ -296,10 +296,10 @@ namespace ViewModels
     {
         public string CityName { get; set; }
         public int Count { get; set; }
-        public short CountryID { get; set; }
+        public int CountryID { get; set; }
         public string CountryName { get; set; }
         public int Id { get; set; }
-        public short StateID { get; set; }
+        public int StateID { get; set; }
         public string StateName { get; set; }
     }
 

@@ -35,15 +35,20 @@ public class ChatTests
     public void AdminsJoinWaitingChats()
     {
         int member = Db.NewMember("Waiting");
+        int provider = Db.Insert("INSERT INTO ServiceProvider (ServiceProvider_Name, ServiceProvider_Photo) VALUES ('Desk', '/desk.png')");
+        Db.Scalar("UPDATE UserProfile SET Mem_photo = '/me.png' WHERE Mem_ID = @p0", member);
         string connection = Connection(), admin = Connection();
         chat.addNewUserInDb(connection, member, "Mem", 0);
+        chat.addNewUserInDb(Connection(), provider, "SP", 0);
         var waiting = chat.getAllConnection(0).Single(c => c.Mem_ID == member && c.UserType == "Mem");
         Assert.Equal(("Waiting Lee", 0), (waiting.Mem_Name, waiting.LoginStatus));
 
         chat.JoinChatByAdmin(waiting.RequestID, 3, "Ad", member, admin);
+        chat.JoinChatByAdmin(chat.getAllConnection(0).Single(c => c.Mem_ID == provider && c.UserType == "SP").RequestID, 3, "Ad", provider, admin);
         Assert.DoesNotContain(chat.getAllConnection(0), c => c.RequestID == waiting.RequestID);
         Assert.Contains(chat.getAllConnection(1), c => c.RequestID == waiting.RequestID);
-        Assert.Equal(member, chat.getAllJoinedConnection(3, "Ad", admin).Single().Mem_ID);
+        Assert.Equal(new[] { (member, "https://community.example/me.png"), (provider, "https://serviceprovider.community.example/desk.png") },
+            chat.getAllJoinedConnection(3, "Ad", admin).Select(c => (c.Mem_ID, c.Mem_Pic)));
 
         var joinedBy = chat.addNewUserInDb(Connection(), member, "Mem", 0).Single();
         Assert.Equal((3, "Ad"), (joinedBy.Mem_ID, joinedBy.UserType));

@@ -111,6 +111,7 @@ public class ConfigurationTests
 
         navigation._save_menu_data(new[] { new NavigationViewModel { MenuId = menus[1].MenuId, ServiceCatId = category, MenuTitle = "Start", MenuURL = "/", Position = 0 } }.ToList());
         Assert.Equal(new[] { "Start", "Shop" }, navigation.get_navigationBySerId(category).Select(m => m.MenuTitle));
+        Assert.ThrowsAny<Exception>(() => navigation._save_menu_data(new[] { new NavigationViewModel { ServiceCatId = category } }.ToList()));
     }
 
     [Fact]

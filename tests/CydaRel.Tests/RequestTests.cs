@@ -1,6 +1,8 @@
 using CydaRel.Repository.Requests;
+using CydaRel.WCFServices.Requests;
 using System;
 using System.Linq;
+using System.ServiceModel.Description;
 using Xunit;
 
 public class RequestTests
@@ -26,6 +28,7 @@ public class RequestTests
         Db.Insert("INSERT INTO RequestLike (Request_History_ID, Mem_id) VALUES (@p0, @p1)", friendsOnly, me);
 
         Assert.Equal(new[] { strangerPublic, minePublic }, requests._public_request(word).Select(r => r.Request_History_ID));
+        Assert.Contains(ContractDescription.GetContract(typeof(Irequest_event_wcf)).Operations, o => o.Name == "_public_request");
         Assert.Equal(minePublic, requests._my_public_request(word, me).Single().Request_History_ID);
         var friends = requests._Friends_Request(word, me, me).Single();
         Assert.Equal((friendsOnly, 1, 1, "Travel"), (friends.Request_History_ID, friends.Request_Detail_LikeByMe, friends.Request_Detail_Like, friends.Request_Title));
@@ -123,6 +126,7 @@ public class RequestTests
         Assert.Empty(requests.getRequestDocById(friend));
         requests.removeDocById(plan, me);
         Assert.Equal(0, requests.getDocumentCount(other, 0, "Plan"));
+        Assert.ThrowsAny<Exception>(() => requests.add_request_document(null, "None", "1", me, 0, 0));
     }
 
     [Fact]
@@ -144,5 +148,7 @@ public class RequestTests
         Assert.Equal(("Leak", "leak.mp4"), (movie.doc_title, movie.doc_name));
         requests.removeReqMovieById(movie.doc_id);
         Assert.Empty(requests.getRequestMovieById(history));
+        Assert.ThrowsAny<Exception>(() => requests.add_request_photo(null, history));
+        Assert.ThrowsAny<Exception>(() => requests.add_request_movie(null, history, "None"));
     }
 }

@@ -19,6 +19,8 @@ public class ServiceOfferTests
         Assert.Equal(("Guide", "City walk", "40.00", 1), (detail.Request_Title, detail.Request_Desc, detail.Request_Cost, detail.Request_Type_ID));
         Assert.Matches(@"^\d+#walk\.jpg#1@\d+#walk\.mp4#1$", detail.Request_photo + "@" + detail.Request_movie);
         Assert.Null(offers._GetServiceDetailById(3, -1));
+        Assert.ThrowsAny<Exception>(() => offers._addServicesPhoto(null, service, provider));
+        Assert.ThrowsAny<Exception>(() => offers._addServicesVideo(null, service, provider));
 
         int countryId = new CydaRel.Repository.Admin.Application_Configuration_Repository()._add_new_country(0, "Trav" + Guid.NewGuid().ToString("N").Substring(0, 6));
         int travel = offers._submit_travel_detail(3, 0, "Safari", "Wild", "2026-01-01", "2026-01-09", "Serengeti", countryId, 0, 0, 2, 2, 1, 1, "900", "", 1, "", "bus.jpg", "", "", provider);

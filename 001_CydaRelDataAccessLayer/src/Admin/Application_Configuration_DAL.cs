@@ -290,13 +290,9 @@ namespace CydaRel.DataAccessLayer.Admin
                     {
                         CityViewModel city = new CityViewModel();
                         city.CityName    = sqlData["CityName"].ToString();
-                        // CountryID and StateID are read with Convert.ToInt16, so ids above 32767
-                        // throw an OverflowException and the whole list comes back null. For
-                        // example, a StateID of 40000 fails even though the same kind of value is
-                        // read as int elsewhere.
-                        city.CountryID = Convert.ToInt16(sqlData["CountryID"]);
+                        city.CountryID = Convert.ToInt32(sqlData["CountryID"]);
                         city.CountryName= sqlData["CountryName"].ToString();
-                        city.StateID = Convert.ToInt16(sqlData["StateID"]);
+                        city.StateID = Convert.ToInt32(sqlData["StateID"]);
                         city.StateName = sqlData["StateOrProvinceName"].ToString();
                         city.Id = Convert.ToInt32(sqlData["ID"]);
                         city.Count = Convert.ToInt32(sqlData["RecordCount"]);

@@ -59,10 +59,7 @@ namespace CydaRel.DataAccessLayer.Admin
             }
             catch (Exception e)
             {
-                // Failures come back as the exception message, so a caller must tell a numeric id
-                // apart from error text.
-                return e.Message;
-                
+                throw;
             }
 
         }

@@ -172,7 +172,7 @@ namespace CydaRel.DataAccessLayer.Chat
                             if (user.UserType == "Mem")
                             {
                                 // No slash is inserted here, so the stored path must begin with
-                                // one, unlike getAllJoinedConnection, which adds its own.
+                                // one.
                                 user.Mem_Pic = "https://community.example" + user.Mem_Pic;
                             }
                             else if (user.UserType == "SP")
@@ -222,11 +222,13 @@ namespace CydaRel.DataAccessLayer.Chat
                         {
                             user.Mem_Pic = "/Content/images/default-profile.png";
                         }
-                        else
+                        else if (reader["UserType"].ToString() == "Mem")
                         {
-                            // Every non-empty photo gets the member host with a trailing slash
-                            // regardless of UserType.
-                            user.Mem_Pic = "https://community.example/" + user.Mem_Pic;
+                            user.Mem_Pic = "https://community.example" + user.Mem_Pic;
+                        }
+                        else if (reader["UserType"].ToString() == "SP")
+                        {
+                            user.Mem_Pic = "https://serviceprovider.community.example" + user.Mem_Pic;
                         }
                         user.UserType = reader["UserType"].ToString();
                         user.Mem_Name = reader["UserName"].ToString();

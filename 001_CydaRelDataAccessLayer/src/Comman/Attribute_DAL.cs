@@ -30,8 +30,7 @@ namespace CydaRel.DataAccessLayer.Comman
         #endregion
         #region Add new Attributes
         /// <summary>
-        /// Returns the procedure's scalar as a string on success, or the exception message on
-        /// failure, so callers cannot tell the two apart by type.
+        /// Returns the procedure's scalar as a string; a failure is thrown to the caller.
         /// </summary>
         public string addNewAttribute(AttributesViewModel data)
         {
@@ -46,7 +45,7 @@ namespace CydaRel.DataAccessLayer.Comman
 
                 return DapperORM.ReturnSingleValue<string>("AttributesEvents", prm);
             }
-            catch (Exception e) { return e.Message; }
+            catch (Exception e) { throw; }
         }
         #endregion
 

@@ -98,8 +98,8 @@ namespace CydaRel.DataAccessLayer.Comman
         /// </summary>
         object currUser;
         /// <summary>
-        /// Returns "0" when the name is free; otherwise returns the last candidate name tried. Also
-        /// returns "0" on any exception.
+        /// Returns "0" when the name is free; otherwise returns the last candidate name tried. A
+        /// failure is thrown to the caller.
         /// </summary>
         public string _checkUserNameExist(string userName, string Email, string UserType)
         {
@@ -153,7 +153,7 @@ namespace CydaRel.DataAccessLayer.Comman
             }
             catch
             {
-                return "0";
+                throw;
             }
         }
         #endregion

@@ -29,9 +29,8 @@ namespace CydaRel.DataAccessLayer.Dapper
             using (SqlConnection conStr = new SqlConnection(connection))
             {
                 conStr.Open();
-                // Execute returns the affected-row count, so T receives that count converted by
-                // ChangeType. A procedure running SET NOCOUNT ON reports -1.
-                return (T)Convert.ChangeType(conStr.Execute(storeProcedure, param, commandType: CommandType.StoredProcedure), typeof(T));
+                // The first column of the first row the procedure selects; no row gives default(T).
+                return conStr.ExecuteScalar<T>(storeProcedure, param, commandType: CommandType.StoredProcedure);
             }
         }
 

@@ -9,9 +9,7 @@ namespace CydaRel.DataAccessLayer.Member
     public class TalentPost_DAL
     {
         /// <summary>
-        /// Returns the scalar from the procedure as text. On any exception it returns the exception
-        /// message instead, so callers must check whether the result parses as a number before
-        /// using it as an id.
+        /// Returns the scalar from the procedure as text. A failure is thrown to the caller.
         /// </summary>
         public string _addTalentPost(int talentPostId, int userid, string description)
         {
@@ -30,8 +28,7 @@ namespace CydaRel.DataAccessLayer.Member
                     cmd.Parameters.AddWithValue("@command", "addTalentPosts");
                     con.Open();
                     // Convert.ToInt32 turns a null scalar (no row returned) into 0, but a DBNull
-                    // scalar throws. That exception is caught below and comes back as message
-                    // text.
+                    // scalar throws.
                     int result = Convert.ToInt32(cmd.ExecuteScalar());
                     con.Close();
                     return result.ToString();
@@ -39,7 +36,7 @@ namespace CydaRel.DataAccessLayer.Member
             }
             catch (Exception ex)
             {
-                return ex.Message;
+                throw;
             }
         }
         public string uploadTalentMedia(int talentPostId, int userid, string mediaUrls)
@@ -63,7 +60,7 @@ namespace CydaRel.DataAccessLayer.Member
             }
             catch (Exception ex)
             {
-                return ex.Message;
+                throw;
             }
         }
         /// <summary>
@@ -265,8 +262,7 @@ namespace CydaRel.DataAccessLayer.Member
                     cmd.Parameters.AddWithValue("@title", (object)queryType);
                     cmd.Parameters.AddWithValue("@command", (object)"_addTalentPostLike");
                     con.Open();
-                    // ToString on a null scalar throws. That exception is caught and its message
-                    // is returned in place of a count.
+                    // ToString on a null scalar throws.
                     string count = cmd.ExecuteScalar().ToString();
                     con.Close();
                     return count;
@@ -274,7 +270,7 @@ namespace CydaRel.DataAccessLayer.Member
             }
             catch (Exception ex)
             {
-                return ex.Message;
+                throw;
             }
         }
         public string _updateShareTalentPostStatus(int talentId, int shareStatus, int UserId)

@@ -135,12 +135,10 @@ namespace CydaRel.DataAccessLayer.Member
 
         public UserProfileModel getBasicInfoById(int userid)
         {
-            // This replaces the shared field with a new context and disposes it on exit. Later
-            // calls on this instance that use dbcontext therefore work on a disposed context and
-            // end in their catch paths.
-            using (dbcontext = new ChatSystemEntites())
+            // A context of its own, disposed on exit; the shared field stays usable.
+            using (ChatSystemEntites context = new ChatSystemEntites())
             {
-                return dbcontext.UserProfile.Find(userid);
+                return context.UserProfile.Find(userid);
             }
         }
         public UserProfileModel EditBasicInfoById(UserBasicInfoViewModel user)

@@ -27,7 +27,7 @@ namespace CydaRel.DataAccessLayer.Member
                     sqlcon.Close();
                 }
             }
-            catch (Exception){}
+            catch (Exception){ throw; }
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace CydaRel.DataAccessLayer.Member
             }
             catch
             {
-                //no code
+                throw;
             }
         }
 
@@ -115,7 +115,7 @@ namespace CydaRel.DataAccessLayer.Member
             }
             catch
             {
-                //no code
+                throw;
             }
         }
 
@@ -137,7 +137,7 @@ namespace CydaRel.DataAccessLayer.Member
             }
             catch
             {
-                //no code
+                throw;
             }
         }
 
@@ -201,7 +201,7 @@ namespace CydaRel.DataAccessLayer.Member
             }
             catch
             {
-                //no code
+                throw;
             }
         }
 
@@ -254,7 +254,7 @@ namespace CydaRel.DataAccessLayer.Member
             }
             catch
             {
-                //no code
+                throw;
             }
         }
     }

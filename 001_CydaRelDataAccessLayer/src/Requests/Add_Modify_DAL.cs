@@ -13,8 +13,8 @@ namespace CydaRel.DataAccessLayer.Requests
         #region "Add/Modify Function"
 
         /// <summary>
-        /// Records one photo path against a service offer. Returns nothing and swallows every
-        /// exception, so the caller cannot tell whether the row was written.
+        /// Records one photo path against a service offer. Returns nothing; a failure is thrown to
+        /// the caller.
         /// </summary>
         public void _addServicesPhoto(string imgString, int serOffId, int serviceProviderId)
         {
@@ -36,7 +36,7 @@ namespace CydaRel.DataAccessLayer.Requests
                 }
             }
             catch
-            { }
+            { throw; }
         }
 
         public void _addServicesVideo(string imgString, int serOffId, int serviceProviderId)
@@ -57,7 +57,7 @@ namespace CydaRel.DataAccessLayer.Requests
                 }
             }
             catch
-            { }
+            { throw; }
         }
         /// <summary>
         /// imagePath and videoPath are accepted but never sent; media is added through
@@ -295,8 +295,8 @@ namespace CydaRel.DataAccessLayer.Requests
                     con.Close();
 
                     // Media is attached only to the first row. If the query returns no rows,
-                    // lstReq[0] throws and the catch returns null. If getPhotoMovieById returns
-                    // error text without "@", imgVideo[1] throws, which also ends in null.
+                    // lstReq[0] throws and the catch returns null. A failure in getPhotoMovieById
+                    // also ends in null.
                     imgVideo = getPhotoMovieById(lstReq[0].Request_Details_ID, UserType).Split('@');
 
                     // An empty part leaves Request_photo or Request_movie at whatever
@@ -366,8 +366,8 @@ namespace CydaRel.DataAccessLayer.Requests
                     }
                     con.Close();
 
-                    // Same media handling as _GetServiceDetailById. An empty result, or an error
-                    // string from getPhotoMovieById, makes this method return null.
+                    // Same media handling as _GetServiceDetailById. An empty result, or a failure
+                    // in getPhotoMovieById, makes this method return null.
                     imgVideo = getPhotoMovieById(lstReq[0].Request_Details_ID, UserType).Split('@');
 
                     // Photo and movie parts are assigned only when non-empty, and only to the
@@ -439,9 +439,7 @@ namespace CydaRel.DataAccessLayer.Requests
             }
             catch(Exception ex)
             {
-                // On failure the exception text is returned in place of the media string. That
-                // text usually has no "@", so a caller's Split gives a single element.
-                return ex.Message;
+                throw;
             }
         }
 

@@ -12,14 +12,12 @@ namespace CydaRel.DataAccessLayer.Requests
     {
         public string add_request_document(string docName, string title, string Doc_type, int userId, int sentTo, int folderId)
         {
-            // The result is always "0", whether the insert succeeded or the catch swallowed an
-            // error, so callers cannot learn the outcome from it.
+            // The result is "0" once the insert has run; a failure is thrown to the caller.
             string status = "0";
             try
             {
                 // The connection string named ChatSystemEntites must exist in the config file. If
-                // it is missing, the indexer returns null, ToString throws, and the catch swallows
-                // the error.
+                // it is missing, the indexer returns null and ToString throws.
                 using (SqlConnection conn = new SqlConnection(ConfigurationManager.ConnectionStrings["ChatSystemEntites"].ToString()))
                 {
                     SqlCommand cmd = new SqlCommand("Request_file_proc", conn);
@@ -40,6 +38,7 @@ namespace CydaRel.DataAccessLayer.Requests
             }
             catch (Exception ex)
             {
+                throw;
             }
             return status;
         }
@@ -197,8 +196,7 @@ namespace CydaRel.DataAccessLayer.Requests
         }
         public string add_request_photo(string docName, int Req_id)
         {
-            // Always "0", on success and on failure alike, because nothing after the insert
-            // changes it.
+            // "0" once the insert has run; a failure is thrown to the caller.
             string status = "0";
             try
             {
@@ -216,6 +214,7 @@ namespace CydaRel.DataAccessLayer.Requests
             }
             catch (Exception ex)
             {
+                throw;
             }
             return status;
         }
@@ -299,8 +298,7 @@ namespace CydaRel.DataAccessLayer.Requests
         }
         public string add_request_movie(string docName, int Req_id, string movieTitle)
         {
-            // Always "0", on success and on failure alike, because nothing after the insert
-            // changes it.
+            // "0" once the insert has run; a failure is thrown to the caller.
             string status = "0";
             try
             {
@@ -319,6 +317,7 @@ namespace CydaRel.DataAccessLayer.Requests
             }
             catch (Exception ex)
             {
+                throw;
             }
             return status;
         }
@@ -380,8 +379,7 @@ namespace CydaRel.DataAccessLayer.Requests
 
         public string shareDocWithFriends(int docId, int currMem, int shareWith)
         {
-            // Always "0", on success and on failure alike, because nothing after the share changes
-            // it.
+            // "0" once the share has run; a failure is thrown to the caller.
             string status = "0";
             try
             {
@@ -402,6 +400,7 @@ namespace CydaRel.DataAccessLayer.Requests
             }
             catch (Exception ex)
             {
+                throw;
             }
             return status;
         }

@@ -74,7 +74,7 @@ namespace CydaRel.DataAccessLayer.Shop
             }
             catch (Exception e)
             {
-                return e.Message;
+                throw;
             }
         }
 
@@ -121,7 +121,7 @@ namespace CydaRel.DataAccessLayer.Shop
             }
             catch (Exception e)
             {
-                return e.Message;
+                throw;
             }
         }
 

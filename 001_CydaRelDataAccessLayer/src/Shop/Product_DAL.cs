@@ -220,8 +220,7 @@ namespace CydaRel.DataAccessLayer.Shop
         }
 
         /// <summary>
-        /// The quantity comes back as a string. On an exception the exception message is returned
-        /// in the same string, so callers cannot tell it apart from a value without parsing it.
+        /// The quantity comes back as a string. A failure is thrown to the caller.
         /// </summary>
         public string _getProductQuanitity(int productId, int ColorId, int SizeId)
         {
@@ -238,7 +237,7 @@ namespace CydaRel.DataAccessLayer.Shop
             }
             catch (System.Exception ex)
             {
-                return ex.Message;
+                throw;
             }
         }
 
@@ -252,7 +251,7 @@ namespace CydaRel.DataAccessLayer.Shop
     public class Product_QuestionAnswer_DAL
     {
         /// <summary>
-        /// The message text of any exception is returned in place of the procedure's result.
+        /// Returns the procedure's result; a failure is thrown to the caller.
         /// </summary>
         public string _AddProductQuestion(ProductDiscussionViewModel data)
         {
@@ -270,7 +269,7 @@ namespace CydaRel.DataAccessLayer.Shop
             }
             catch (System.Exception ex)
             {
-                return ex.Message;
+                throw;
             }
         }
 
@@ -291,8 +290,7 @@ namespace CydaRel.DataAccessLayer.Shop
         }
 
         /// <summary>
-        /// Same contract as _AddProductQuestion: the procedure's string result, or the exception
-        /// message if one is thrown.
+        /// Same contract as _AddProductQuestion: the procedure's string result; a failure is thrown.
         /// </summary>
         public string addProductQueriesAnswer(ProductQueriesAnswerViewModel data)
         {
@@ -309,7 +307,7 @@ namespace CydaRel.DataAccessLayer.Shop
             }
             catch (System.Exception ex)
             {
-                return ex.Message;
+                throw;
             }
         }
 

@@ -108,8 +108,7 @@ namespace CydaRel.DataAccessLayer.Shop
             }
             catch (Exception ex)
             {
-
-                return ex.Message;
+                throw;
             }
         }
     }

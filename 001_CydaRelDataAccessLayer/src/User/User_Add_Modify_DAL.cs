@@ -386,7 +386,7 @@ namespace CydaRel.DataAccessLayer.User
             }
             catch (Exception e)
             {
-                return e.Message;
+                throw;
             }
         }
     }

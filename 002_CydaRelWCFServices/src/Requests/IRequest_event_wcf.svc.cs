@@ -7,9 +7,7 @@ namespace CydaRel.WCFServices.Requests
     [ServiceContract]
     public interface Irequest_event_wcf
     {
-        /// <summary>
-        /// Has no OperationContract attribute, so this contract exposes no operations.
-        /// </summary>
+        [OperationContract]
         List<RequestDetailViewModel> _public_request(string keyword);
     }
 }
